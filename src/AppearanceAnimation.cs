@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class AppearanceAnimation : MonoBehaviour {
+    private bool isAprrear;
+    private float scale;
+
+    // Use this for initialization
+    void Start() {
+        
+    }
+
+    /// <summary>
+    /// Runs on every activation, so the pop-in restarts from zero each time.
+    /// </summary>
+    void OnEnable() {
+        scale = 0;
+        transform.localScale = new Vector3(0,0,0);
+        isAprrear = true;
+    }
+
+    // Update is called once per frame
+    void Update() 
+    {
+        if (isAprrear) 
+        {
+            // Grows by 0.1 per frame, so it takes about ten frames and depends on frame rate. It
+            // stops at the first step above 1, without applying that step.
+            scale += 0.1f;
+            if (scale <= 1)
+            {
+                transform.localScale = new Vector3(scale, scale,scale);
+            }
+            else
+            {
+                isAprrear = false;
+            }
+        }
+            
+    }
+
+}

@@ -1,0 +1,77 @@
+using CodeStage.AdvancedFPSCounter.CountersData;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GarageController : MonoBehaviour
+{
+    public float TruckHeight;
+    public int TruckDamper;
+    int TruckId;
+    public Slider DamperSlider, ShiftUpSlider, ShiftDurationSlider, MaxRpmSlider, MinRpmSlider, FinalGearSlidre;
+    float slidervalue;
+    public Text value,MaxValue,MinValue, ShiftUpValue,ShiftDurValue,FinalGearValue;
+    public GameObject[] Truck;
+    GameData Truck_data;
+    public Text PartName;
+ 
+    private void OnEnable()
+    {
+        TruckId = MonoSingleton<TruckShop>.Instance.SelectedTruckID;
+        TruckDamper = MonoSingleton<TruckShop>.Instance.Damp;
+        Debug.Log(TruckId);
+        Debug.Log(TruckDamper);
+        DamperSlider.value = TruckDamper;
+        value.text = DamperSlider.value.ToString();
+
+        Debug.Log(Truck[TruckId - 1].name);
+        Debug.Log(Truck[TruckId - 1].transform.parent.transform.GetChild(0).transform.name);
+
+        Debug.Log(DamperSlider.value.ToString());
+        ShiftUpSlider.value = MonoSingleton<TruckShop>.Instance.ShiftUpRpm;
+        MinRpmSlider.value = MonoSingleton<TruckShop>.Instance.MinimumRPM;
+        MaxRpmSlider.value = MonoSingleton<TruckShop>.Instance.MaxRPM;
+        FinalGearSlidre.value = MonoSingleton<TruckShop>.Instance.FinalGear;
+        ShiftDurationSlider.value = MonoSingleton<TruckShop>.Instance.Shift;
+        ShiftUpValue.text=ShiftUpSlider.value.ToString("0000");
+        MaxValue.text = MaxRpmSlider.value.ToString("0000");
+        MinValue.text = MinRpmSlider.value.ToString("000");
+        FinalGearValue.text = FinalGearSlidre.value.ToString("0.0");
+        ShiftDurValue.text = ShiftDurationSlider.value.ToString("0.0");
+
+    }
+    public void MinimumRPMChange()
+    {
+        MinValue.text = MinRpmSlider.value.ToString("000");
+        SaveValue();
+    }
+    public void MaximumRPMChange()
+    {
+        MaxValue.text = MaxRpmSlider.value.ToString("0000");
+        SaveValue();
+    }
+    public void FinalGearChange()
+    {
+        FinalGearValue.text = FinalGearSlidre.value.ToString("0.0");
+        SaveValue();
+    }
+    public void ShiftDurChange()
+    {
+        ShiftDurValue.text = ShiftDurationSlider.value.ToString("0.0");
+        SaveValue();
+    }
+    public void ShiftUpChange()
+    {
+        ShiftUpValue.text = ShiftUpSlider.value.ToString("0000");
+        SaveValue();
+    }
+  
+    public void DampValueChange()
+    {
+        value.text=DamperSlider.value.ToString();
+        SaveValue();
+    }
+    public void SaveValue()
+    {
+    }
+ 
+}

@@ -1,0 +1,21 @@
+using CodeStage.AdvancedFPSCounter.Suite.Recorder;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ItemInformation : MonoBehaviour
+{
+
+    public InventoryType _OpenItemInfo;
+    
+
+    private void Awake()
+    {
+     
+    }
+    public void OnEnable()
+    {
+        MonoSingleton<ShopInventory>.Instance.GetInformation(_OpenItemInfo);    
+    }
+ 
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MileStonesManager : MonoSingleton<MileStonesManager> {
+    public Text TitleText;
+    public Text TotalMileStone;
+
+    public void MilesClick()
+    {
+        TitleText.text = "MILES DRIVEN";
+        Debug.Log(PlayerPrefs.GetInt("MilesDriven"));
+        // GetInt returns 0 for a key never saved, so a new player sees 0.
+        int _mile = PlayerPrefs.GetInt("MilesDriven");
+        TotalMileStone.text = "TOTAL MILES DRIVEN\n\n" + (_mile);
+    }
+
+    public void RaceClick()
+    {
+        TitleText.text = "RACES COMPLETED";
+        TotalMileStone.text = "TOTAL RACES  COMPLETED\n\n" + PlayerPrefs.GetInt("RaceComp");
+    }
+}
