@@ -1,5 +1,3 @@
-using CodeStage.AdvancedFPSCounter.CountersData;
-using MANAGERS.Managers;
 using System.Collections.Generic;
 using UnityEngine;
 

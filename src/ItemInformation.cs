@@ -1,4 +1,3 @@
-using CodeStage.AdvancedFPSCounter.Suite.Recorder;
 using UnityEngine;
 using UnityEngine.UI;
 

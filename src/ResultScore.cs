@@ -69,11 +69,11 @@ public class ResultScore : MonoBehaviour {
                 break;
             }
 
-            // Only scenario wins post to the leaderboards, unlock achievements and mark the level
-            // as a victory.
-            if (GameManager.Instance.gameType == GameCategory.Scenario) {
-                // Only the Rivalry scenario posts both points and distance scores.
-                if (GamePlayController.Instance._rscName == RacingScenarioName.Rivalry) 
+            // Only single-race wins post to the leaderboards, unlock achievements and mark the
+            // level as a victory.
+            if (GameManager.Instance.gameType == GameCategory.Normal) {
+                // Only the Rivalry race posts both points and distance scores.
+                if (GamePlayController.Instance._rscName == RaceName.Rivalry) 
                 {
                     PlayServices.Instance.ScorePost(GUIController.Instance.newpoints, "LEADERBOARD_POINTS_ID");
                     PlayServices.Instance.ScorePost((int)GUIController.Instance.Distance, "LEADERBOARD_DISTANCE_ID");
