@@ -388,8 +388,8 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     }
 
     /// <summary>
-    /// Only Point races with points collected, road trips and daily Point races succeed. Every
-    /// other ending fails, including the plane reaching its goal.
+    /// Only Point races with points collected, road trips and daily races other than Time succeed.
+    /// Every other ending fails, including the plane reaching its goal.
     /// </summary>
     public void GameOver()
     {
@@ -401,7 +401,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
         {
             success = true;
         }
-        else if (MonoSingleton<GameManager>.Instance.gameType == GameCategory.Daily && _raceType == RaceCategory.Point)
+        else if (MonoSingleton<GameManager>.Instance.gameType == GameCategory.Daily && _raceType != RaceCategory.Time)
         {
             success = true;
         }

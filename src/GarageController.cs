@@ -22,8 +22,8 @@ public class GarageController : MonoBehaviour
         DamperSlider.value = TruckDamper;
         value.text = DamperSlider.value.ToString();
 
-        Debug.Log(Truck[TruckId - 1].name);
-        Debug.Log(Truck[TruckId - 1].transform.parent.transform.GetChild(0).transform.name);
+        Debug.Log(Truck[TruckId].name);
+        Debug.Log(Truck[TruckId].transform.parent.transform.GetChild(0).transform.name);
 
         Debug.Log(DamperSlider.value.ToString());
         ShiftUpSlider.value = MonoSingleton<TruckShop>.Instance.ShiftUpRpm;
@@ -71,6 +71,12 @@ public class GarageController : MonoBehaviour
     }
     public void SaveValue()
     {
+        MonoSingleton<TruckShop>.Instance.Damp = (int)DamperSlider.value;
+        MonoSingleton<TruckShop>.Instance.ShiftUpRpm = ShiftUpSlider.value;
+        MonoSingleton<TruckShop>.Instance.MinimumRPM = (int)MinRpmSlider.value;
+        MonoSingleton<TruckShop>.Instance.MaxRPM = (int)MaxRpmSlider.value;
+        MonoSingleton<TruckShop>.Instance.FinalGear = FinalGearSlidre.value;
+        MonoSingleton<TruckShop>.Instance.Shift = ShiftDurationSlider.value;
     }
  
 }

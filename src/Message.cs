@@ -233,6 +233,7 @@ public class Message : MonoSingleton<Message> {
 				Debug.Log("Tilt");
 				break;
 			case MessageboxCase.WatchAds:
+				AdManager.Instance.GiveReward(500);
 				break;
 		 case MessageboxCase.ExitGame:
 			Application.Quit ();

@@ -19,6 +19,7 @@ public class PlayServices :MonoSingleton<PlayServices>{
 	[HideInInspector]
 	public string Rank3;
 	
+	[SerializeField]
 	private Text SCORETEXT;
     private static Action<bool> authCallback;
     private static Action<bool> reportCallback;

@@ -117,8 +117,8 @@ public class TapJoyManager : MonoBehaviour {
 
     public void HandleEarnedCurrency(string currencyName, int amount)
     {
-        // The earned amount is stored here but never added to the coins in this handler.
         RewardAmount = amount;
+        ShopInventory.Instance.AddAmount(amount);
         Tapjoy.ShowDefaultEarnedCurrencyAlert();
         Message.Instance.AppearMessage("Currency added");
     }
