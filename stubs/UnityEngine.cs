@@ -59,6 +59,8 @@ namespace UnityEngine
             return default(T);
         }
 
+        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
+
         /// <summary>Calls the named method on every MonoBehaviour of this object, as Unity does for
         /// trigger and collision messages.</summary>
         public void SendMessage(string methodName, object value)
