@@ -49,7 +49,7 @@ public static class Game
             case "enter":
             case "leave":
                 GameObject target = Find(words[1]);
-                if (target == null) return "no object " + words[1];
+                if (target == null || !target.activeInHierarchy) return words[1] + " is not in the scene";
                 GameObject other = new GameObject(words[2]) { tag = words[2] };
                 target.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other.AddComponent<BoxCollider>());
                 UnityEngine.Object.Destroy(other);

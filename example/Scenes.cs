@@ -238,6 +238,7 @@ public static class Scenes
             return button;
         }).ToArray();
         career.MapButtons = new[] { Button("ClubMapButton", panel.transform, () => ui.CareerInfoPanelOpen(2)), Button("ProMapButton", panel.transform, () => ui.CareerInfoPanelOpen(3)) };
+        career.MapButtons[0].interactable = career.MapButtons[1].interactable = false;
         Fill(career, panel.transform);
     }
 

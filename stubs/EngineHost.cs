@@ -44,6 +44,7 @@ namespace UnityEngine
         /// restart of the app does; the saved prefs are read again from their file.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in objects.Where(o => o.transform.parent == null && o.activeSelf).ToArray()) Deactivate(go);
             foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             objects.Clear(); behaviours.Clear(); routines.Clear(); scheduled.Clear(); loads.Clear(); loadedScenes.Clear();
             frame = 0; KeyDown = KeyCode.None; HasQuit = false; building = -1;
