@@ -51,6 +51,13 @@ public abstract class Session : IDisposable
 
     protected static int Coins { get { return DataController.Instance.PlayerCoins; } }
 
+    /// <summary>A saved balance, as the game reads it back.</summary>
+    protected static void SaveCoins(int coins)
+    {
+        DataController.Instance.PlayerCoins = coins;
+        DataController.Instance.Save_Data();
+    }
+
     protected static TruckInventory Selected { get { return DataController.Instance.Get_Data().Single(t => t._isselected); } }
 
     protected static bool Racing { get { return Enumerable.Range(0, UnityEngine.SceneManagement.SceneManager.sceneCount).Any(i => UnityEngine.SceneManagement.SceneManager.GetSceneAt(i).buildIndex == 2); } }
