@@ -250,43 +250,30 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToArray()) Release(child.gameObject);
         }
 
-        /// <summary>Clones a GameObject with its children and components; fields pointing inside the
-        /// clone's own hierarchy are pointed at the copies.</summary>
+        /// <summary>Clones a GameObject with its children and components (a shallow copy each).</summary>
         internal static Object Clone(Object original)
         {
-            var map = new Dictionary<Object, Object>();
-            GameObject copy = Copy(((GameObject)original), null, map);
-            foreach (Component c in map.Values.OfType<MonoBehaviour>())
-                for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(Members))
-                        if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
+            GameObject copy = Copy((GameObject)original, null);
             if (copy.activeSelf) Activate(copy);
             return copy;
         }
 
-        static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> map)
+        static GameObject Copy(GameObject source, Transform parent)
         {
             var copy = new GameObject(source.name) { tag = source.tag, active = source.active };
-            map[source] = copy;
             if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
+            if (parent != null) copy.transform.parent = parent;
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localRotation = source.transform.localRotation;
             copy.transform.localScale = source.transform.localScale;
-            map[source.transform] = copy.transform;
-            if (parent != null) copy.transform.parent = parent;
             foreach (Component c in source.components.Where(c => !(c is Transform)))
             {
                 var clone = (Component)c.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
                 clone.gameObject = copy;
                 copy.components.Add(clone);
-                map[c] = clone;
                 if (clone is MonoBehaviour b) { b.awoken = b.started = false; behaviours.Add(b); }
             }
-            foreach (Transform child in source.transform.children.ToArray())
-            {
-                GameObject childCopy = Copy(child.gameObject, copy.transform, map);
-                childCopy.transform.localPosition = child.localPosition;
-            }
+            foreach (Transform child in source.transform.children.ToArray()) Copy(child.gameObject, copy.transform);
             return copy;
         }
 

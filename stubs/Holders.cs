@@ -22,9 +22,8 @@ namespace UnityEngine
     {
         public Color startColor { get; set; }
         public float startSize { get; set; }
-        public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public class AudioSource : Behaviour

@@ -205,7 +205,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return EngineHost.FrameTime; } }
-        public static float time { get { return (float)EngineHost.Now; } }
     }
 
     public enum KeyCode { None, Escape }
@@ -215,7 +214,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return EngineHost.KeyDown == key && key != KeyCode.None; }
     }
 
-    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android }
 
     public static class Application
     {
