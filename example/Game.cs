@@ -40,6 +40,7 @@ public static class Game
                 EngineHost.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
                 return null;
             case "key":
+                if (words.Length < 2 || words[1] != "escape") return "the only key is escape";
                 EngineHost.PressKey(KeyCode.Escape);
                 break;
             case "drive":

@@ -105,18 +105,18 @@ public static class Scenes
         sound.BackgroundMusic = Make("BackgroundMusic", managers.transform).AddComponent<AudioSource>();
 
         GameObject canvas = Make("MainMenuCanvas");
-        Transform ui_ = canvas.transform;
+        Transform screen = canvas.transform;
         game.MainMenuCanvas = ui.MainMenuCanvas = loading.MainObject = canvas;
         loading.loadingScreen = Make("LoadingScreen", null, false);
         Fill(loading, loading.loadingScreen.transform);
 
         // The three sliding menu layers and their containers.
-        ui.MainMenu = Rect("MainMenu", ui_, 0f);
-        ui.SecondMenu = Rect("SecondScrollRect", ui_, 125f);
-        ui.ThirdMenu = Rect("ThirdScrollRect", ui_, 250f);
+        ui.MainMenu = Rect("MainMenu", screen, 0f);
+        ui.SecondMenu = Rect("SecondScrollRect", screen, 125f);
+        ui.ThirdMenu = Rect("ThirdScrollRect", screen, 250f);
         ui.SecondMenu.gameObject.AddComponent<ScrollRect>();
         ui.ThirdMenu.gameObject.AddComponent<ScrollRect>();
-        ui.bottomRect = Make("BottomRect", ui_);
+        ui.bottomRect = Make("BottomRect", screen);
         ui.bottomRect.AddComponent<ScrollRect>();
         ui.AllContainers = new[] { "ShopContainer", "RaceContainer", "CareerContainer", "DailyContainer", "GarageContainer" }
             .Select(n => Rect(n, ui.SecondMenu, 0f, false).gameObject).ToArray();
@@ -131,9 +131,9 @@ public static class Scenes
         ui.AndroidBackButtons[0].AddComponent<AndroidBackButton>().isMainMenu = true;
         ui.AndroidBackButtons[1].AddComponent<AndroidBackButton>().enabled = false;
         ui.AndroidBackButtons[2].AddComponent<AndroidBackButton>().enabled = false;
-        ui.InfoPanel = Make("InfoPanel", ui_, false);
+        ui.InfoPanel = Make("InfoPanel", screen, false);
         ui.InfoPanel.AddComponent<AppearanceAnimation>();
-        ui.ShopItem = Make("ShopItem", ui_, false);
+        ui.ShopItem = Make("ShopItem", screen, false);
         ui.AllUpgradeButtons = Enum.GetValues(typeof(InventoryType)).Cast<InventoryType>().Select(type =>
         {
             GameObject panel = Make(type + "Panel", ui.ShopItem.transform, false);
@@ -142,18 +142,18 @@ public static class Scenes
         }).ToArray();
 
         // The garage: its tuning panel and the owned trucks, each under a slot with a first child.
-        ui.GaragePanel = Make("GaragePanel", ui_, false);
+        ui.GaragePanel = Make("GaragePanel", screen, false);
         GarageController garage = ui.GaragePanel.AddComponent<GarageController>();
         GameObject[] slots = Many("GarageSlot", 11, ui.GaragePanel.transform);
         garage.Truck = slots.Select(s => Make(s.name + "Truck", s.transform)).ToArray();
         ui.GaragePanel.AddComponent<GarageContainer>()._GarageInventory.AddRange(slots);
         Fill(garage);
 
-        Careers(career, ui, ui.CareerPanel = Make("CareerPanel", ui_, false));
-        Fill(ui, ui_);
+        Careers(career, ui, ui.CareerPanel = Make("CareerPanel", screen, false));
+        Fill(ui, screen);
 
         // The message box and its buttons.
-        message.MessageBox = Make("MessageBox", ui_, false);
+        message.MessageBox = Make("MessageBox", screen, false);
         Transform box = message.MessageBox.transform;
         message.OkButton = Button("OkButton", box, message.CloseMessageBox).gameObject;
         message.YesButton = Button("YesButton", box, message.ConfirmRequest).gameObject;
@@ -183,19 +183,19 @@ public static class Scenes
             Button("SelectedButton", trucks.transform).gameObject,
         };
         truckShop.TruckBtnsCategory = new[] { Button("GrassFields", trucks.transform), Button("BlizzardHills", trucks.transform), Button("SandDuneMountains", trucks.transform) };
-        Fill(truckShop, ui_);
-        Fill(shop, ui_);
+        Fill(truckShop, screen);
+        Fill(shop, screen);
         Fill(races, ui.RaceInfoPanel.transform);
 
         ads.URIButton = Button("URIButton", ui.MainMenu, ads.ClickTheLink).gameObject;
         daily.DailyButtons = new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" }
             .Select(day => Button(day + "Challenge", ui.AllContainers[3].transform, daily.StartRace)).ToArray();
         Fill(miles, ui.MileStonePanel.transform);
-        Fill(play, ui_);
-        Fill(sound, ui_);
+        Fill(play, screen);
+        Fill(sound, screen);
 
         Props(game);
-        Fill(game, ui_);
+        Fill(game, screen);
         MenuCameraPositions camera = Make("MenuCamera").AddComponent<MenuCameraPositions>();
         camera.CameraPositions = Many("CameraPosition", 3, null).Select((p, i) => { p.transform.position = new Vector3(i * 10f, 5f, -10f); return p.transform; }).ToArray();
         GameObject fade = Make("FadePanel");
@@ -203,15 +203,15 @@ public static class Scenes
         fade.AddComponent<FadeOutScript>();
 
         // The menu's motion scripts.
-        Make("CoinIcon", ui_).AddComponent<BounceObject>().floatStrength = 1f;
-        Make("Notice", ui_, false).AddComponent<selfDisable>();
+        Make("CoinIcon", screen).AddComponent<BounceObject>().floatStrength = 1f;
+        Make("Notice", screen, false).AddComponent<selfDisable>();
         GameObject menuTrack = Make("MenuTrack");
         MenuPlatFormCreator trackEnd = Make("MenuTrackEnd", menuTrack.transform).AddComponent<MenuPlatFormCreator>();
         trackEnd._newTrack = menuTrack.transform;
         trackEnd._pos = Make("MenuTrackNext").transform;
         GameObject smoke = Make("MenuSmoke", preview);
         smoke.AddComponent<ParticleSystem>();
-        Fill(smoke.AddComponent<SmokeManager>(), ui_);
+        Fill(smoke.AddComponent<SmokeManager>(), screen);
         GamePlayCameraPositions follow = Make("MenuFollowCamera").AddComponent<GamePlayCameraPositions>();
         follow._isMenu = true;
         follow.TargetLookAt = preview;
