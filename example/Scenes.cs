@@ -58,20 +58,19 @@ public static class Scenes
     /// </summary>
     static T Fill<T>(T component, Transform under = null) where T : Component
     {
-        for (Type t = component.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            {
-                if (f.GetValue(component) != null || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
-                Type type = f.FieldType;
-                Transform parent = under ?? component.transform;
-                object value = type.IsArray ? Array.CreateInstance(type.GetElementType(), 0)
-                    : type == typeof(GameObject) ? Make(f.Name, parent)
-                    : type == typeof(Transform) ? Make(f.Name, parent).transform
-                    : typeof(Component).IsAssignableFrom(type) ? Make(f.Name, parent).AddComponent(type)
-                    : typeof(UnityEngine.Object).IsAssignableFrom(type) ? Activator.CreateInstance(type)
-                    : null;
-                if (value != null) f.SetValue(component, value);
-            }
+        foreach (FieldInfo f in EngineHost.SerializedFields(component.GetType()))
+        {
+            if (f.GetValue(component) != null) continue;
+            Type type = f.FieldType;
+            Transform parent = under ?? component.transform;
+            object value = type.IsArray ? Array.CreateInstance(type.GetElementType(), 0)
+                : type == typeof(GameObject) ? Make(f.Name, parent)
+                : type == typeof(Transform) ? Make(f.Name, parent).transform
+                : typeof(Component).IsAssignableFrom(type) ? Make(f.Name, parent).AddComponent(type)
+                : typeof(UnityEngine.Object).IsAssignableFrom(type) ? Activator.CreateInstance(type)
+                : null;
+            if (value != null) f.SetValue(component, value);
+        }
         return component;
     }
 

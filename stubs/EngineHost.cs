@@ -44,9 +44,8 @@ namespace UnityEngine
         /// restart of the app does; the saved prefs are read again from their file.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.Where(o => o.transform.parent == null && o.activeSelf).ToArray()) Deactivate(go);
-            foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
-            objects.Clear(); behaviours.Clear(); routines.Clear(); scheduled.Clear(); loads.Clear(); loadedScenes.Clear();
+            foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) Destroy(go);
+            routines.Clear(); loads.Clear(); loadedScenes.Clear();
             frame = 0; KeyDown = KeyCode.None; HasQuit = false; building = -1;
             PlayerPrefs.Forget();
         }
@@ -157,23 +156,30 @@ namespace UnityEngine
             return component;
         }
 
+        /// <summary>The fields Unity serializes: public or [SerializeField], neither static nor
+        /// [NonSerialized], down to the engine's own base classes.</summary>
+        public static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
+            for (Type t = type; t != null && t != typeof(object) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(Members))
+                    if (!f.IsNotSerialized && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null)) yield return f;
+        }
+
         /// <summary>As Unity's serializer does: empty instances for null serialized fields whose type
         /// is a [Serializable] class or a List.</summary>
         static void Serialize(object target, int depth)
         {
             if (depth > 4) return;
-            for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(Members))
-                {
-                    if (f.IsStatic || f.GetValue(target) != null || f.IsNotSerialized) continue;
-                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    Type ft = f.FieldType;
-                    bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
-                    if (!list && !(ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string) && !ft.IsArray)) continue;
-                    object value = list || ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : RuntimeHelpers.GetUninitializedObject(ft);
-                    if (!list) Serialize(value, depth + 1);
-                    f.SetValue(target, value);
-                }
+            foreach (FieldInfo f in SerializedFields(target.GetType()))
+            {
+                if (f.GetValue(target) != null) continue;
+                Type ft = f.FieldType;
+                bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+                if (!list && !(ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string) && !ft.IsArray)) continue;
+                object value = list || ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : RuntimeHelpers.GetUninitializedObject(ft);
+                if (!list) Serialize(value, depth + 1);
+                f.SetValue(target, value);
+            }
         }
 
         static void Wake(MonoBehaviour b)

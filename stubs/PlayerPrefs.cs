@@ -55,11 +55,7 @@ namespace UnityEngine
         {
             protected override List<MemberInfo> GetSerializableMembers(Type type)
             {
-                var fields = new List<MemberInfo>();
-                for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-                    fields.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .Where(f => !f.IsNotSerialized && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null)));
-                return fields;
+                return EngineHost.SerializedFields(type).ToList<MemberInfo>();
             }
 
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
