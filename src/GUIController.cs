@@ -95,8 +95,10 @@ public class GUIController : MonoSingleton<GUIController>
 
         if (gpc._raceType != RaceCategory.Point && Distance >= gpc.GOAL)
         {
-            // Reaching the goal wins; GameOver would count these modes as failed.
+            // Reaching the goal wins; GameOver would count these modes as failed, so the chase
+            // ends too.
             gpc.success = true;
+            gpc.Plane.SetActive(false);
             gpc.ResultPanel.SetActive(true);
         }
         else if (gpc._raceType == RaceCategory.Time && GameManager.Instance.gameType != GameCategory.Daily && RaceTimeCounter > gpc.GoalTime)

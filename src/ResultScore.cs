@@ -43,6 +43,8 @@ public class ResultScore : MonoBehaviour {
 			SoundManager.Instance.PlaySoundFx(SoundManager.Instance._CrowdCheer);
 			ResultText.text = "Result Success";
             ResultText.color = Color.green;
+            // Every won race lets the truck shop pay the reward of a level it crosses.
+            TruckShop.Instance.isRewardTime = true;
             // The milestone takes the distance truncated to an int, so 1234.9 is stored as 1234.
             DataController.Instance.SaveMileStones(1,(int) GUIController.Instance.Distance);
             switch (GamePlayController.Instance._raceType) {
@@ -53,8 +55,6 @@ public class ResultScore : MonoBehaviour {
             case RaceCategory.Distance:
                 Title.text = "Distance Achieved";
                 GoalText.text = "Distance: "+GUIController.Instance.DistanceMeasured.text;
-                // Only a successful Distance race sets the truck shop reward flag.
-                TruckShop.Instance.isRewardTime = true;
                 break; 
             case RaceCategory.Point:
                 Title.text = "Point Achieved";

@@ -74,12 +74,11 @@ public class UIController : MonoBehaviour
     {
     }
     /// <summary>
-    /// Entering the second menu disables back-key handler [0]. The back transforms turn it on
-    /// again.
+    /// Sliding into the second menu hands the back key from handler [0] to [1]. The back
+    /// transforms hand it back.
     /// </summary>
     public void FirstShopMenuTransform(GameObject _secondMenu)
     {
-        AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         // The second menu is blocked until a truck has been bought. The player sees a prompt
         // instead of the slide.
@@ -91,6 +90,8 @@ public class UIController : MonoBehaviour
         }
         else
         {
+            AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
+            AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
             ShutDownBottomPanels();
             Message.Instance.CloseMessageBox();
             _secondMenu.SetActive(true);
@@ -104,6 +105,7 @@ public class UIController : MonoBehaviour
     public void ShopButton(GameObject _secondMenu)
     {
         AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
+        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         ShutDownBottomPanels();
         Message.Instance.CloseMessageBox();
@@ -135,10 +137,11 @@ public class UIController : MonoBehaviour
 
     }
     /// <summary>
-    /// Sliding back to the main menu turns handler [0] on again.
+    /// Sliding back to the main menu turns handler [1] off and [0] on again.
     /// </summary>
     public void BackTransform(RectTransform _thistransform)
     {
+        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = false;
         AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = true;
         if (_thistransform.gameObject.name == "SecondScrollRect")
         {
@@ -169,15 +172,15 @@ public class UIController : MonoBehaviour
 
     }
     /// <summary>
-    /// Going from the third menu back to the second turns every handler on except [0].
+    /// Going from the third menu back to the second turns every handler off except [1].
     /// </summary>
     public void SecondBackTransform(RectTransform _thistransform)
     {
         foreach (var item in AndroidBackButtons)
         {
-            item.GetComponent<AndroidBackButton>().enabled = true;
+            item.GetComponent<AndroidBackButton>().enabled = false;
         }
-        AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
+        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         ShutDownPanels();
         Message.Instance.BackButton();

@@ -260,6 +260,7 @@ public class JobTests : Session
         Assert.True(Get<AudioSource>("Managers").mute);
         Run("call UIController.MusicMessage", "click YesButton");
         Assert.False(SoundManager.Instance.BackgroundMusic.isPlaying);
+        Assert.Equal("Do you want to UnMute Music?", Text("BgText"));
 
         Restart();
         Run("call UIController.SoundMessage");
@@ -270,9 +271,19 @@ public class JobTests : Session
         Run("click YesButton");
         Assert.False(Get<AudioSource>("Managers").mute);
         Assert.True(SoundManager.Instance.BackgroundMusic.isPlaying);
+        Assert.Equal("Do you want to Mute Music?", Text("BgText"));
 
         Run("key escape");
         Assert.Equal("Are you sure you want to quit?", Text("Msg"));
+        Run("click NoButton", "click ShopButton", "wait 1", "key escape", "wait 1");
+        Assert.False(Shown("MessageBox"));
+        Assert.False(Shown("ShopContainer"));
+        Run("click ShopButton", "click TruckButton", "wait 1", "key escape", "wait 1");
+        Assert.True(Shown("ShopContainer"));
+        Assert.False(Shown("TrucksContainer"));
+        Run("key escape", "wait 1", "key escape");
+        Assert.False(Shown("ShopContainer"));
+        Assert.True(Shown("MessageBox"));
         Run("click YesButton");
         Assert.True(EngineHost.HasQuit);
     }
@@ -318,13 +329,15 @@ public class JobTests : Session
         Assert.Equal("01", Text("Level"));
         Assert.InRange(Get<Image>("XPBar").fillAmount, 0.25f, 0.27f);
 
+        Restart();
         DataController.Instance.PlayerXP = 1990;
         int coins = Coins;
-        EnterRace(1);
+        EnterRace(3);
         Run("drive 1000", "click ContinueButton");
         Assert.Equal("02", Text("Level"));
+        Assert.StartsWith("Great Job.  You have leveled up to 02", Text("Msg"));
         Assert.True(DataController.Instance.Get_Data().Single(t => t._TruckId == 3)._isbuy);
-        Assert.Equal(coins + 3000, Coins);
+        Assert.Equal(coins - 2750 + 5800, Coins);
     }
 
     [Fact]

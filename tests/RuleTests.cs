@@ -132,6 +132,9 @@ public class RuleTests : Session
         Run("click ContinueButton");
 
         int coins = Coins;
+        Assert.Equal("Result Success Distance: 3000", Outcome("call GameManager.StartTheRace 15", "drive 3000", "wait 140"));
+        Assert.Equal(coins - 3800 + 7400, Coins);
+        coins = Coins;
         Run("call GameManager.DayPlay Distance", "wait 2", "drive 300", "wait 51");
         Assert.Equal(("Result Success", "Distance Achieved"), (Text("ResultText"), Text("Title")));
         Run("click ContinueButton");
