@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using TapjoyUnity;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -36,6 +37,9 @@ public static class Game
             case "click":
                 reply = Click(words[1]);
                 break;
+            case "slide":
+                reply = Slide(words[1], float.Parse(words[2], CultureInfo.InvariantCulture));
+                break;
             case "wait":
                 EngineHost.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
                 return null;
@@ -51,12 +55,18 @@ public static class Game
             case "leave":
                 GameObject target = Find(words[1]);
                 if (target == null || !target.activeInHierarchy) return words[1] + " is not in the scene";
+                Collider collider = target.GetComponent<Collider>();
+                if (collider != null && !collider.enabled) return words[1] + "'s collider is off";
                 GameObject other = new GameObject(words[2]) { tag = words[2] };
                 target.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other.AddComponent<BoxCollider>());
                 UnityEngine.Object.Destroy(other);
                 break;
             case "show":
                 reply = Show(words[1]);
+                break;
+            case "earn":
+                // Stands for the offer wall's server reporting an earning.
+                Tapjoy.RaiseEarnedCurrency("coins", int.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
             default:
                 return "unknown command " + words[0];
@@ -109,6 +119,19 @@ public static class Game
         if (!go.activeInHierarchy) return name + " is not shown";
         if (!button.interactable) return name + " is not interactable";
         button.onClick.Invoke();
+        return null;
+    }
+
+    /// <summary>A drag: sets the slider's value and raises its onValueChanged.</summary>
+    static string Slide(string name, float value)
+    {
+        GameObject go = Find(name);
+        Slider slider = go == null ? null : go.GetComponent<Slider>();
+        if (slider == null) return "no slider " + name;
+        if (!go.activeInHierarchy) return name + " is not shown";
+        if (!slider.interactable) return name + " is not interactable";
+        slider.value = value;
+        slider.onValueChanged.Invoke(value);
         return null;
     }
 

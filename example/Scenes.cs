@@ -147,8 +147,15 @@ public static class Scenes
         garage.Truck = slots.Select(s => Make(s.name + "Truck", s.transform)).ToArray();
         ui.GaragePanel.AddComponent<GarageContainer>()._GarageInventory.AddRange(slots);
         Fill(garage);
+        garage.MinRpmSlider.onValueChanged.AddListener(v => garage.MinimumRPMChange());
+        garage.MaxRpmSlider.onValueChanged.AddListener(v => garage.MaximumRPMChange());
+        garage.FinalGearSlidre.onValueChanged.AddListener(v => garage.FinalGearChange());
+        garage.ShiftDurationSlider.onValueChanged.AddListener(v => garage.ShiftDurChange());
+        garage.ShiftUpSlider.onValueChanged.AddListener(v => garage.ShiftUpChange());
+        garage.DamperSlider.onValueChanged.AddListener(v => garage.DampValueChange());
 
         Careers(career, ui, ui.CareerPanel = Make("CareerPanel", screen, false));
+        Button("CareerButton", ui.MainMenu, () => ui.FirstShopMenuTransform(ui.AllContainers[2])).onClick.AddListener(career.checkMap);
         Fill(ui, screen);
 
         // The message box and its buttons.
@@ -265,6 +272,7 @@ public static class Scenes
         gui.FuelWarning = Make("FuelWarning", hud.transform, false);
         gui.rpmNeedle = Make("rpmNeedle", Make("Gauge", hud.transform).transform).transform;
         Fill(gui);
+        gui._Smoke.gameObject.SetActive(false);
         gui.Fuelbar.maxValue = gui.Fuelbar.value = 500f;
 
         GameObject result = Make("ResultPanel", hud.transform, false);

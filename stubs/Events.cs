@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Events: UnityAction and UnityEvent, whose listeners a button's tap calls.
+// Stand-in for UnityEngine.Events: UnityAction and UnityEvent, whose listeners a button's tap calls,
+// and UnityEvent<T0>, whose listeners a slider's drag calls with the new value.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -16,6 +17,18 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (UnityAction call in listeners.ToArray()) call();
+        }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0);
         }
     }
 }

@@ -59,8 +59,11 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
+        public class SliderEvent : UnityEvent<float> { }
+
         public float value;
         public float maxValue = 1f;
+        public SliderEvent onValueChanged = new SliderEvent();
     }
 
     public class ScrollRect : EventSystems.UIBehaviour

@@ -120,7 +120,7 @@ public class JobTests : Session
         Run("call TapJoyManager.OfferWall");
         Assert.True(Tapjoy.IsConnected);
         Assert.Equal("DCP_OfferWall", TapJoyManager.p.GetName());
-        Tapjoy.RaiseEarnedCurrency("coins", 250);
+        Run("earn 250");
         Assert.Equal(coins + 1002250, Coins);
         Assert.Equal("Currency added", Text("Msg"));
     }
@@ -165,7 +165,9 @@ public class JobTests : Session
         Assert.False(Shown("FuelWarning"));
         Assert.Equal("500", Text("PointsAdd"));
         Assert.InRange(hud.Fuelbar.value, 499f, 500f);
+        Assert.False(Shown("_Smoke"));
         Run("enter BoostPickup Vehicle");
+        Assert.True(Shown("_Smoke"));
         Assert.Equal(2.5f, hud.vehicle.GetComponent<CarController>().engine.turbine.powerModifier);
         Run("wait 10");
         Assert.Equal(1f, hud.vehicle.GetComponent<CarController>().engine.turbine.powerModifier);
@@ -175,7 +177,7 @@ public class JobTests : Session
 
         GameObject start = TrackManager.Instance.Tracks.Single(t => t.activeSelf);
         Run("enter " + start.name + "Trigger Vehicle");
-        Assert.False(start.transform.GetChild(0).GetComponent<BoxCollider>().enabled);
+        Assert.Equal(start.name + "Trigger's collider is off", Run("enter " + start.name + "Trigger Vehicle"));
         Assert.Single(TrackManager.Instance.Track1, t => t.activeSelf);
 
         Vector3 before = hud.vehicle.GetComponent<Rigidbody>().velocity;
@@ -193,7 +195,7 @@ public class JobTests : Session
     public void CareerChargesTheFeeAndAWinUnlocksTheNextCareerAndTheMaps()
     {
         BuyTruck(1);
-        Run("call UIController.CareerInfoPanelOpen 1");
+        Run("click CareerButton", "call UIController.CareerInfoPanelOpen 1");
         Assert.True(Shown("RookieMap"));
         Assert.False(Get<Button>("Career2").interactable);
         Run("click Career1");
@@ -214,6 +216,11 @@ public class JobTests : Session
         Assert.True(Get<Button>("ClubMapButton").interactable);
         Assert.False(Get<Button>("ProMapButton").interactable);
         Run("call CareerManager.GetCareerInfo 11", "call GameManager.PlayCareer", "wait 2", "drive 9500", "click ContinueButton");
+        Assert.True(Get<Button>("ProMapButton").interactable);
+
+        Restart();
+        Run("click CareerButton", "call UIController.CareerInfoPanelOpen 1", "click ClubMapButton");
+        Assert.True(Shown("ClubMap"));
         Assert.True(Get<Button>("ProMapButton").interactable);
     }
 
@@ -309,10 +316,8 @@ public class JobTests : Session
         BuyTruck(1);
         Run("call UIController.EnableGameOBject GaragePanel");
         Assert.Equal("000", Text("MinValue"));
-        GarageController garage = Get<GarageController>("GaragePanel");
-        garage.MaxRpmSlider.value = 3000;
-        Run("call GarageController.MaximumRPMChange", "call UIController.DisableGameOBject GaragePanel", "call UIController.EnableGameOBject GaragePanel");
-        Assert.Equal("3000", Text("MaxValue"));
+        Run("slide MaxRpmSlider 4000", "call UIController.DisableGameOBject GaragePanel", "call UIController.EnableGameOBject GaragePanel");
+        Assert.Equal("4000", Text("MaxValue"));
 
         Run("call GarageContainer.ShowTrucksInGarage");
         Assert.True(Shown("GarageSlot0"));
