@@ -90,8 +90,7 @@ public class UIController : MonoBehaviour
         }
         else
         {
-            AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
-            AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
+            EnableOnlyBackButton(1);
             ShutDownBottomPanels();
             Message.Instance.CloseMessageBox();
             _secondMenu.SetActive(true);
@@ -104,8 +103,7 @@ public class UIController : MonoBehaviour
     }
     public void ShopButton(GameObject _secondMenu)
     {
-        AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = false;
-        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
+        EnableOnlyBackButton(1);
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         ShutDownBottomPanels();
         Message.Instance.CloseMessageBox();
@@ -120,11 +118,7 @@ public class UIController : MonoBehaviour
     /// </summary>
     public void ThirdShopMenuTransform(GameObject _thirdMenu)
     {
-        foreach (var item in AndroidBackButtons)
-        {
-            item.GetComponent<AndroidBackButton>().enabled = false;
-        }
-        AndroidBackButtons[AndroidBackButtons.Length - 1].GetComponent<AndroidBackButton>().enabled = true;
+        EnableOnlyBackButton(AndroidBackButtons.Length - 1);
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         Message.Instance.CloseMessageBox();
         ShutDownPanels();
@@ -137,12 +131,11 @@ public class UIController : MonoBehaviour
 
     }
     /// <summary>
-    /// Sliding back to the main menu turns handler [1] off and [0] on again.
+    /// Sliding back to the main menu hands the back key to handler [0] again.
     /// </summary>
     public void BackTransform(RectTransform _thistransform)
     {
-        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = false;
-        AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = true;
+        EnableOnlyBackButton(0);
         if (_thistransform.gameObject.name == "SecondScrollRect")
         {
             AndroidBackButtons[0].GetComponent<AndroidBackButton>().enabled = true;
@@ -153,6 +146,16 @@ public class UIController : MonoBehaviour
         ShutDownPanels();
         Message.Instance.BackButton();
         CloseInfo();
+    }
+    /// <summary>
+    /// Every enabled handler reacts to one press, so only the handler of the menu shown stays on.
+    /// </summary>
+    void EnableOnlyBackButton(int index)
+    {
+        for (int i = 0; i < AndroidBackButtons.Length; i++)
+        {
+            AndroidBackButtons[i].GetComponent<AndroidBackButton>().enabled = i == index;
+        }
     }
     void ShutDownPanels()
     {
@@ -172,15 +175,11 @@ public class UIController : MonoBehaviour
 
     }
     /// <summary>
-    /// Going from the third menu back to the second turns every handler off except [1].
+    /// Going from the third menu back to the second hands the back key to handler [1].
     /// </summary>
     public void SecondBackTransform(RectTransform _thistransform)
     {
-        foreach (var item in AndroidBackButtons)
-        {
-            item.GetComponent<AndroidBackButton>().enabled = false;
-        }
-        AndroidBackButtons[1].GetComponent<AndroidBackButton>().enabled = true;
+        EnableOnlyBackButton(1);
         SoundManager.Instance.PlaySoundFx(SoundManager.Instance._buttonClick);
         ShutDownPanels();
         Message.Instance.BackButton();
