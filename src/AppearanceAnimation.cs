@@ -23,8 +23,8 @@ public class AppearanceAnimation : MonoBehaviour {
     {
         if (isAprrear) 
         {
-            // Grows by 0.1 per frame, so it takes about ten frames and depends on frame rate. It
-            // stops at the first step above 1, without applying that step.
+            // Grows by 0.1 per frame, so it takes about ten frames and depends on frame rate. Ten
+            // float steps come to a little over 1, so the step that passes 1 ends at full scale.
             scale += 0.1f;
             if (scale <= 1)
             {
@@ -32,6 +32,7 @@ public class AppearanceAnimation : MonoBehaviour {
             }
             else
             {
+                transform.localScale = new Vector3(1,1,1);
                 isAprrear = false;
             }
         }

@@ -26,7 +26,10 @@ public class Car_Distance : MonoBehaviour {
         else if (other.gameObject.tag == "Floor")
         {
             // 100 points every 0.1 s, starting 0.5 s after entry. One second after entry, six
-            // ticks have run, giving 600.
+            // ticks have run, giving 600. A clearing still pending from the last exit is done now,
+            // so it cannot zero the new count.
+            CancelInvoke("GoBackToNormal");
+            GoBackToNormal();
             InvokeRepeating("GIVEPOINTS", 0.5f, 0.1f);
             GUIController.Instance._isground = false;
         }
@@ -35,8 +38,8 @@ public class Car_Distance : MonoBehaviour {
     {
         if (other.gameObject.tag == "Floor") 
         {
-            // The total is added when leaving. It is cleared 1 s later, and _isground turns true
-            // again after 5 s.
+            // The total is added when leaving. It is cleared 1 s later, or on the next entry, and
+            // _isground turns true again after 5 s.
             GUIController.Instance.PointsToADD((int)timer);
             CancelInvoke("GIVEPOINTS");
             Invoke("GoBackToNormal", 1f);

@@ -9,6 +9,8 @@ public class FadeOutScript : MonoSingleton<FadeOutScript> {
     }
     public void FadeOut() 
     {
+        // A fade still running the other way is stopped, or the two would cancel out each frame.
+        StopAllCoroutines();
         StartCoroutine(DoFade());
     }
 
@@ -27,6 +29,7 @@ public class FadeOutScript : MonoSingleton<FadeOutScript> {
 
 
     public void FadeIn() {
+        StopAllCoroutines();
         StartCoroutine(DoFadeIn());
 
     }

@@ -34,7 +34,7 @@ public class LoadingBar : MonoSingleton<LoadingBar> {
         while (!ao.isDone)
         {
             loadingBar.value = ao.progress;
-            if (ao.progress==0.8f)
+            if (ao.progress>=0.8f)
             {
                 loadingText.text = "Initializing...";
             }

@@ -120,14 +120,13 @@ public  void LoadScore(string LeaderBoardID) {
 
 		Social.LoadScores(LeaderBoardID, scores =>
 		{
-			// Fills the top three formatted scores. With no scores, all three ranks show
-			// "Loading...".
+			// Fills the top three formatted scores. A rank with no score shows "Loading...".
 			if (scores.Length > 0)
 			{
 
 				Rank1 = scores[0].formattedValue;
-				Rank2 = scores[1].formattedValue;
-				Rank3 = scores[2].formattedValue;
+				Rank2 = scores.Length > 1 ? scores[1].formattedValue : "Loading...";
+				Rank3 = scores.Length > 2 ? scores[2].formattedValue : "Loading...";
 			}
 			else
 			{

@@ -206,7 +206,7 @@ public class ShopInventory : MonoSingleton<ShopInventory>
 	/// The installed levels are reloaded from stored data first, so the steps always start from
 	/// saved values. Upper limits: engine 15, turbo 10, drive train 13, suspension 15, controls 15.
 	/// At the limit, or at 0 when going down, no branch matches and nothing changes except the
-	/// panel refresh.
+	/// panel refresh. Going up stops at the highest level bought, so nothing is installed unpaid.
 	/// </summary>
 	public void PowerLevelUpdate(bool _isup)//all upgrades are direct
 	{
@@ -222,6 +222,12 @@ public class ShopInventory : MonoSingleton<ShopInventory>
 				ControlLevel = tps._Control;
 
 			}
+		}
+		// finallengeth is the highest level bought of SelectedInventory, both set by GetInformation.
+		int[] installed = {EngineLevels, TurboLevel, DriveTrainLevel, SuspensionLevel, ControlLevel};
+		if(_isup && installed[(int)SelectedInventory] >= finallengeth)
+		{
+			return;
 		}
 
 		switch(SelectedInventory)
@@ -1028,9 +1034,8 @@ public class ShopInventory : MonoSingleton<ShopInventory>
 		
 	}
 	/// <summary>
-	/// The exact reverse of PowerUpgrade for the power values and _powerTurbine. The RPM values are
-	/// set from the same bases with the signs flipped. Example: passing 5 and 5 gives _MaxRMP 2595
-	/// and _MinRMP 705.
+	/// The exact reverse of PowerUpgrade for the power values and _powerTurbine. The RPM values go
+	/// back to the bases that PowerUpgrade adds its step to, 2600 and 700.
 	/// </summary>
 	public void PowerDownGrade(int pow1, int pow2, int pow3,int pow4, int pow5, int pow6,float turP , float shift,int maxrpm, int minrpm)
 	{
@@ -1047,8 +1052,8 @@ public class ShopInventory : MonoSingleton<ShopInventory>
 				tps._power5 = tps._power5 - pow5;
 				tps._power6 = tps._power6 - pow6;
 				tps._powerTurbine = tps._powerTurbine - turP;
-				tps._MaxRMP = 2600-maxrpm;
-				tps._MinRMP = 700+minrpm;
+				tps._MaxRMP = 2600;
+				tps._MinRMP = 700;
 				DataController.Instance.Data_Set(tps._TruckId,EngineLevels,TurboLevel,DriveTrainLevel,SuspensionLevel,ControlLevel);
 			}
 		}

@@ -19,7 +19,6 @@ public class TapJoyManager : MonoBehaviour {
 	/// Handlers are attached here and a connect is started on every enable.
 	/// </summary>
 	void OnEnable () {
-        // The connect handlers are never detached in OnDisable.
         Tapjoy.OnConnectSuccess += HandleConnectSuccess;
         Tapjoy.OnConnectFailure += HandleConnectFailure;
 
@@ -134,6 +133,9 @@ public class TapJoyManager : MonoBehaviour {
 
     void OnDisable()
     {
+        Tapjoy.OnConnectSuccess -= HandleConnectSuccess;
+        Tapjoy.OnConnectFailure -= HandleConnectFailure;
+
         Tapjoy.OnGetCurrencyBalanceResponse -= HandleGetCurrencyBalanceResponse;
         Tapjoy.OnGetCurrencyBalanceResponseFailure -= HandleGetCurrencyBalanceResponseFailure;
 
@@ -170,10 +172,11 @@ public class TapJoyManager : MonoBehaviour {
     }
     public void OfferWall()
     {
-        // The placement is created once; later calls reuse it.
+        // The placement is created once; later calls reuse it. A show uses its content up, so
+        // each call requests new content, which the request success handler shows.
         if (p != null)
         {
-            p.ShowContent();
+            p.RequestContent();
         }
         else
         {

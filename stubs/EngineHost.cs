@@ -203,7 +203,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray())
             {
-                routines.RemoveAll(r => r.owner == b);
+                StopCoroutines(b);
                 if (b.awoken && b.enabled) Send(b, "OnDisable");
             }
             foreach (Transform child in go.transform.children.ToArray())
@@ -315,6 +315,11 @@ namespace UnityEngine
             routines.Add(routine);
             Step(routine);
             return new Coroutine();
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            routines.RemoveAll(r => r.owner == owner);
         }
 
         static void Step(Routine r)

@@ -1,6 +1,7 @@
 // Stand-in for the offer-wall SDK (TapjoyUnity, TapjoyUnity.Internal). Connect marks it connected
-// before it raises OnConnectSuccess; a placement's request succeeds with no content available;
-// showing raises OnContentShow and OnContentDismiss. It never earns currency by itself:
+// before it raises OnConnectSuccess; a placement's request succeeds and brings content, which one
+// show uses up: showing it raises OnContentShow and OnContentDismiss, and showing with no content
+// shows nothing. It never earns currency by itself:
 // RaiseEarnedCurrency stands for the offer wall's server reporting an earning.
 using System;
 using UnityEngine;
@@ -52,6 +53,7 @@ namespace TapjoyUnity
         public static event Action<TJPlacement, TJActionRequest, string, int> OnRewardRequest;
 
         readonly string placementName;
+        bool contentAvailable;
 
         TJPlacement(string name) { placementName = name; }
 
@@ -59,16 +61,19 @@ namespace TapjoyUnity
 
         public string GetName() { return placementName; }
 
-        public bool IsContentAvailable() { return false; }
+        public bool IsContentAvailable() { return contentAvailable; }
 
         public void RequestContent()
         {
+            contentAvailable = true;
             if (OnRequestSuccess != null) OnRequestSuccess(this);
             if (OnContentReady != null) OnContentReady(this);
         }
 
         public void ShowContent()
         {
+            if (!contentAvailable) { Debug.Log("Tapjoy: no content to show for " + placementName); return; }
+            contentAvailable = false;
             Debug.Log("Tapjoy: showing " + placementName);
             if (OnContentShow != null) OnContentShow(this);
             if (OnContentDismiss != null) OnContentDismiss(this);

@@ -102,6 +102,8 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { EngineHost.Cancel(this, methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
+
+        public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
     }
 
     public class YieldInstruction { }

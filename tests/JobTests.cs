@@ -71,14 +71,14 @@ public class JobTests : Session
         Assert.Equal("1/1", Text("LevelText"));
         Assert.Equal((1, 181, 2605), (Selected._Engine, Selected._power1, Selected._MaxRMP));
         Run("call ShopInventory.PowerLevelUpdate false");
-        Assert.Equal((0, 180), (Selected._Engine, Selected._power1));
+        Assert.Equal((0, 180, 2600, 700), (Selected._Engine, Selected._power1, Selected._MaxRMP, Selected._MinRMP));
 
         Run("call UIController.OpenShopItem TurboPanel");
         Assert.Equal("$1.99", Text("_PriceValue"));
         Run("call ShopInventory.UpgradeItemLevel");
         Assert.Equal("Are you sure you want to buy Turbo for $1.99", Text("Msg"));
-        Run("click WaterIAPButton");
-        Assert.Equal(0, Selected.highest_Turbo);
+        Run("click WaterIAPButton", "call ShopInventory.PowerLevelUpdate true");
+        Assert.Equal((0, 0), (Selected.highest_Turbo, Selected._Turbo));
     }
 
     [Fact]
@@ -117,9 +117,14 @@ public class JobTests : Session
         Run("call AdManager.CheatCoins");
         Assert.Equal(coins + 1002000, Coins);
 
-        Run("call TapJoyManager.OfferWall");
+        int shows = 0;
+        Action<TJPlacement> counted = placement => shows++;
+        TJPlacement.OnContentShow += counted;
+        Run("call TapJoyManager.OfferWall", "call TapJoyManager.OfferWall");
+        TJPlacement.OnContentShow -= counted;
         Assert.True(Tapjoy.IsConnected);
         Assert.Equal("DCP_OfferWall", TapJoyManager.p.GetName());
+        Assert.Equal(2, shows);
         Run("earn 250");
         Assert.Equal(coins + 1002250, Coins);
         Assert.Equal("Currency added", Text("Msg"));
@@ -280,7 +285,7 @@ public class JobTests : Session
         Assert.True(SoundManager.Instance.BackgroundMusic.isPlaying);
         Assert.Equal("Do you want to Mute Music?", Text("BgText"));
 
-        Run("key escape");
+        Run("call UIController.FirstShopMenuTransform DailyContainer", "click NoButton", "key escape");
         Assert.Equal("Are you sure you want to quit?", Text("Msg"));
         Run("click NoButton", "click ShopButton", "wait 1", "key escape", "wait 1");
         Assert.False(Shown("MessageBox"));
@@ -302,6 +307,10 @@ public class JobTests : Session
         foreach (int score in new[] { 30, 10, 20 }) PlayServices.Instance.ScorePost(score, board);
         Assert.Null(Run("call PlayServices.LoadScore " + board));
         Assert.Equal(("30", "20", "10"), (PlayServices.Instance.Rank1, PlayServices.Instance.Rank2, PlayServices.Instance.Rank3));
+        string single = "BOARD_" + Guid.NewGuid();
+        PlayServices.Instance.ScorePost(40, single);
+        Assert.Null(Run("call PlayServices.LoadScore " + single));
+        Assert.Equal(("40", "Loading..."), (PlayServices.Instance.Rank1, PlayServices.Instance.Rank3));
 
         BuyTruck(1);
         EnterRace(4);
@@ -366,10 +375,12 @@ public class JobTests : Session
         Run("call UIController.OpenMileStones");
         Assert.InRange(Game.Find("InfoPanel").transform.localScale.x, 0.09f, 0.11f);
         Run("wait 0.3");
-        Assert.InRange(Game.Find("InfoPanel").transform.localScale.x, 0.89f, 1f);
+        Assert.Equal(1f, Game.Find("InfoPanel").transform.localScale.x);
 
         Run("call FadeOutScript.FadeOut", "wait 1");
         Assert.InRange(Get<CanvasGroup>("FadePanel").alpha, 0.94f, 0.96f);
+        Run("call FadeOutScript.FadeIn", "wait 1");
+        Assert.InRange(Get<CanvasGroup>("FadePanel").alpha, 0.99f, 1f);
 
         Run("call UIController.EnableGameOBject Notice", "wait 0.5");
         Assert.True(Shown("Notice"));
