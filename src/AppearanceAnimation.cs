@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AppearanceAnimation : MonoBehaviour {
-    private bool isAprrear;
+    private bool isAppearing;
     private float scale;
 
     // Use this for initialization
@@ -15,13 +15,13 @@ public class AppearanceAnimation : MonoBehaviour {
     void OnEnable() {
         scale = 0;
         transform.localScale = new Vector3(0,0,0);
-        isAprrear = true;
+        isAppearing = true;
     }
 
     // Update is called once per frame
     void Update() 
     {
-        if (isAprrear) 
+        if (isAppearing) 
         {
             // Grows by 0.1 per frame, so it takes about ten frames and depends on frame rate. Ten
             // float steps come to a little over 1, so the step that passes 1 ends at full scale.
@@ -33,7 +33,7 @@ public class AppearanceAnimation : MonoBehaviour {
             else
             {
                 transform.localScale = new Vector3(1,1,1);
-                isAprrear = false;
+                isAppearing = false;
             }
         }
             

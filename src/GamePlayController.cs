@@ -81,7 +81,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     private int time = 3;
     private Color blizzardtyreColor = new Color();
 
-    private float timetoumpAgain;
+    private float timeToJumpAgain;
     private bool canJump;
     public int TruckId;
     public AudioSource[] SoundFX;
@@ -94,7 +94,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
 
     void Start()
     {
-        timetoumpAgain = 2;
+        timeToJumpAgain = 2;
         canJump = true;
         MonoSingleton<SoundManager>.Instance.PlayBackGround(MonoSingleton<SoundManager>.Instance.GamePlaySound);
         // The colour that SetupPlatform gives the tyre particles on Blizzard_Hills. It must be
@@ -466,7 +466,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     /// </summary>
     void FixedUpdate()
     {
-        if ((timetoumpAgain -= Time.deltaTime) <= 0)
+        if ((timeToJumpAgain -= Time.deltaTime) <= 0)
         {
             canJump = true;
         }
@@ -481,7 +481,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
             // seconds.
             VehicleRoot.GetComponent<Rigidbody>().AddForce(new Vector3(5000, 10000, 0), ForceMode.Impulse);
             canJump = false;
-            timetoumpAgain = 2;
+            timeToJumpAgain = 2;
 
         }
     }

@@ -29,11 +29,11 @@ public class SoundManager : MonoSingleton<SoundManager>
         BackgroundMusic.clip = MenuSound;
         GetComponent<AudioSource>().mute = PlayerPrefs.HasKey("SoundPP");
         playsound = PlayerPrefs.HasKey("SoundPP");
-        Invoke("BMsuic", 1);
+        Invoke("BgMusic", 1);
         BackgroundMusic.GetComponent<AudioSource>().mute = PlayerPrefs.HasKey("MusicPP");
     }
 
-    void BMsuic()
+    void BgMusic()
 	{
         if (!PlayerPrefs.HasKey("MusicPP"))
         {
