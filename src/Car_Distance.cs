@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Car_Distance : MonoBehaviour {
 
-     private float timer;
+     private float points;
      private int showAddpoints;
      private bool Addpoints;
      private bool firstTime;
@@ -40,7 +40,7 @@ public class Car_Distance : MonoBehaviour {
         {
             // The total is added when leaving. It is cleared 1 s later, or on the next entry, and
             // _isground turns true again after 5 s.
-            GUIController.Instance.PointsToADD((int)timer);
+            GUIController.Instance.PointsToADD((int)points);
             CancelInvoke("GIVEPOINTS");
             Invoke("GoBackToNormal", 1f);
             Invoke("GroundTouch", 5f);
@@ -52,7 +52,7 @@ public class Car_Distance : MonoBehaviour {
     }
     void GoBackToNormal() 
     {
-        timer = 0;
+        points = 0;
         pointAnimPoints.text = string.Empty;
         pointAnimPoints.gameObject.transform.localScale = new Vector2(1, 1);
     }
@@ -62,7 +62,7 @@ public class Car_Distance : MonoBehaviour {
     }
     void GIVEPOINTS() 
     {
-            timer += 100;
-            pointAnimPoints.text = timer.ToString();
+            points += 100;
+            pointAnimPoints.text = points.ToString();
     }
 }

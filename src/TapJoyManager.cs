@@ -6,7 +6,7 @@ public class TapJoyManager : MonoBehaviour {
     /// The placement is static, so it is shared by every instance and survives the object being
     /// disabled.
     /// </summary>
-    static public TJPlacement p = null;
+    static public TJPlacement offerWallPlacement = null;
     public bool shouldPreload;
     public bool contentIsReadyForPlacement;
 
@@ -174,21 +174,21 @@ public class TapJoyManager : MonoBehaviour {
     {
         // The placement is created once; later calls reuse it. A show uses its content up, so
         // each call requests new content, which the request success handler shows.
-        if (p != null)
+        if (offerWallPlacement != null)
         {
-            p.RequestContent();
+            offerWallPlacement.RequestContent();
         }
         else
         {
             Tapjoy.Connect("YOUR_TAPJOY_SDK_KEY");
-            p = TJPlacement.CreatePlacement("DCP_OfferWall");
+            offerWallPlacement = TJPlacement.CreatePlacement("DCP_OfferWall");
 
-            if (p != null)
+            if (offerWallPlacement != null)
             {
-                p.RequestContent();
+                offerWallPlacement.RequestContent();
                 // This show is called right after the request, before content is ready; the ready
                 // handler shows it again.
-                p.ShowContent();
+                offerWallPlacement.ShowContent();
             }
         }
     }

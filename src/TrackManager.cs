@@ -24,7 +24,7 @@ public class TrackManager : MonoSingleton<TrackManager> {
     void Start () {
         // Each call advances the stored counter, so Start and every later CreateRandomTrack call
         // move the path forward by one.
-        int i = GetRandomPathNumber();
+        int i = GetNextPathNumber();
         Debug.Log(i);
         Tracks[i].SetActive(true);
         Tracks[i].transform.position = StartPosition.transform.position;
@@ -37,7 +37,7 @@ public class TrackManager : MonoSingleton<TrackManager> {
     {
 
         TrackID = _creatorID;
-        track_number = GetRandomPathNumber();
+        track_number = GetNextPathNumber();
         Debug.Log("Track" + track_number);
         switch (TrackID)
         {
@@ -89,10 +89,10 @@ public class TrackManager : MonoSingleton<TrackManager> {
 
     }
     /// <summary>
-    /// The name says random, but the result is a counter saved in PlayerPrefs that cycles 0, 1, 2,
-    /// so it persists across sessions. A missing key reads as 0, so the first value returned is 1.
+    /// The result is a counter saved in PlayerPrefs that cycles 0, 1, 2, so it persists across
+    /// sessions. A missing key reads as 0, so the first value returned is 1.
     /// </summary>
-    int GetRandomPathNumber()
+    int GetNextPathNumber()
     {
         int i = PlayerPrefs.GetInt(pathnumber);
         i++;

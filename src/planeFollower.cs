@@ -8,14 +8,14 @@ public class planeFollower : MonoBehaviour {
     private float Distance;
     private float oldpos;
 
-    private float StartSpeed;
+    private float StartSpeedTime;
     private float speed=10;
 
 	// Use this for initialization
 	void Start () {
         oldpos = transform.position.x;
         transform.position = new Vector3(Player.transform.position.x, transform.position.y);
-        StartSpeed = 5f;
+        StartSpeedTime = 5f;
         // The plane starts at GoalTime speed. After 5 seconds its speed becomes a fixed 10.
         speed = MonoSingleton<GamePlayController>.Instance.GoalTime;
 
@@ -35,7 +35,7 @@ public class planeFollower : MonoBehaviour {
             MonoSingleton<GamePlayController>.Instance.GameOverReason = "Plane Reached The Goal!";
             MonoSingleton<GamePlayController>.Instance.GameOver();
         }
-        if ((StartSpeed -= Time.deltaTime) <= 0)
+        if ((StartSpeedTime -= Time.deltaTime) <= 0)
         {
             speed = 10;
         }

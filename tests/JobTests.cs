@@ -123,7 +123,7 @@ public class JobTests : Session
         Run("call TapJoyManager.OfferWall", "call TapJoyManager.OfferWall");
         TJPlacement.OnContentShow -= counted;
         Assert.True(Tapjoy.IsConnected);
-        Assert.Equal("DCP_OfferWall", TapJoyManager.p.GetName());
+        Assert.Equal("DCP_OfferWall", TapJoyManager.offerWallPlacement.GetName());
         Assert.Equal(2, shows);
         Run("earn 250");
         Assert.Equal(coins + 1002250, Coins);
