@@ -324,22 +324,19 @@ public class DataController : MonoSingleton<DataController>
     /// </summary>
     public void SaveCareer()
     {
-        var result = JsonUtility.ToJson(CareerData);
-        PlayerPrefs.SetString(CareerResultPlayerPref, result.ToString());
+        PlayerPrefs.SetString(CareerResultPlayerPref, JsonUtility.ToJson(CareerData));
         PlayerPrefs.Save();
     }
 
     public void SaveResult()
     {
 
-        var result = JsonUtility.ToJson(Result_Data);
-        PlayerPrefs.SetString(RaceDataPlayerpref, result.ToString());
+        PlayerPrefs.SetString(RaceDataPlayerpref, JsonUtility.ToJson(Result_Data));
         PlayerPrefs.Save();
     }
     public void Save_Data()
     {
-        var result = JsonUtility.ToJson(Truck_data);
-        PlayerPrefs.SetString(TruckPlayerPrefs, result.ToString());
+        PlayerPrefs.SetString(TruckPlayerPrefs, JsonUtility.ToJson(Truck_data));
         PlayerPrefs.SetInt(SavedCoins, PlayerCoins);
         PlayerPrefs.SetInt(SavedPlayerXp, PlayerXP);
         PlayerPrefs.Save();

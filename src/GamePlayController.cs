@@ -355,32 +355,32 @@ public class GamePlayController : MonoSingleton<GamePlayController>
         }
         // The body prefab is chosen by SelectedTruckID, while the stats come from the entry
         // flagged as selected. Both must point to the same truck.
-        GameObject _newTruck = Instantiate(MonoSingleton<TruckShop>.Instance.TruckDummy[index].gameObject) as GameObject;
+        GameObject _newTruck = Instantiate(MonoSingleton<TruckShop>.Instance.TruckDummy[index].gameObject);
         _newTruck.SetActive(true);
         _newTruck.transform.parent = TruckBodyContainer.transform;
         _newTruck.transform.localPosition = new Vector3(0f, 0f, 0f);
         _newTruck.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
         // spawn wheels here as well
 
-        GameObject _NewWheel = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontLeft[index].gameObject) as GameObject;
+        GameObject _NewWheel = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontLeft[index].gameObject);
         _NewWheel.SetActive(true);
         _NewWheel.transform.parent = WheelsRoots[0].transform;
         _NewWheel.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel1 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontRight[index].gameObject) as GameObject;
+        GameObject _NewWheel1 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontRight[index].gameObject);
         _NewWheel1.SetActive(true);
         _NewWheel1.transform.parent = WheelsRoots[1].transform;
         _NewWheel1.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel1.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel2 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackLeft[index].gameObject) as GameObject;
+        GameObject _NewWheel2 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackLeft[index].gameObject);
         _NewWheel2.SetActive(true);
         _NewWheel2.transform.parent = WheelsRoots[2].transform;
         _NewWheel2.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel2.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel3 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackRight[index].gameObject) as GameObject;
+        GameObject _NewWheel3 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackRight[index].gameObject);
         _NewWheel3.SetActive(true);
         _NewWheel3.transform.parent = WheelsRoots[3].transform;
         _NewWheel3.transform.localPosition = new Vector3(0f, 0f, 0f);

@@ -10,8 +10,7 @@ public class MileStonesManager : MonoSingleton<MileStonesManager> {
         TitleText.text = "MILES DRIVEN";
         Debug.Log(PlayerPrefs.GetInt("MilesDriven"));
         // GetInt returns 0 for a key never saved, so a new player sees 0.
-        int _mile = PlayerPrefs.GetInt("MilesDriven");
-        TotalMileStone.text = "TOTAL MILES DRIVEN\n\n" + (_mile);
+        TotalMileStone.text = "TOTAL MILES DRIVEN\n\n" + PlayerPrefs.GetInt("MilesDriven");
     }
 
     public void RaceClick()

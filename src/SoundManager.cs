@@ -25,7 +25,6 @@ public class SoundManager : MonoSingleton<SoundManager>
     }
     public void Start()
     {
-        AudioSource audioSource = GetComponent<AudioSource>();
         BackgroundMusic.clip = MenuSound;
         GetComponent<AudioSource>().mute = PlayerPrefs.HasKey("SoundPP");
         playsound = PlayerPrefs.HasKey("SoundPP");

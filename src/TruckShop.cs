@@ -202,7 +202,6 @@ public class TruckShop : MonoSingleton<TruckShop>
         {
             if (item._TruckId == _id)
             {
-                string s = TruckDummy[item._TruckId - 1].tag;
                 CheckWheel(item._TruckId);
                 cost = item._cost;
                 TruckName.text = item._name;
