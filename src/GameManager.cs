@@ -45,8 +45,8 @@ public class GameManager : MonoSingleton<GameManager>
         // The starting positions of the objects are recorded once here, so CreateEnvironment can
         // move them back after each race.
         _savePositions = new Vector3[_oldPositions.Length];
-        TruckData = MonoSingleton<DataController>.Instance.Truck_data;
-        TruckData._data = MonoSingleton<DataController>.Instance.Get_Data();
+        TruckData = DataController.Instance.Truck_data;
+        TruckData._data = DataController.Instance.Get_Data();
 
         for(int i =0;i<=_oldPositions.Length-1;i++)
         {
@@ -69,8 +69,8 @@ public class GameManager : MonoSingleton<GameManager>
 
     public void OpenVictory(int _id)
     {
-        Result_Data = MonoSingleton<DataController>.Instance.Result_Data;
-        Result_Data._resultdata = MonoSingleton<DataController>.Instance.GetResult();
+        Result_Data = DataController.Instance.Result_Data;
+        Result_Data._resultdata = DataController.Instance.GetResult();
         VictoryImage.SetActive(false);
         foreach (RaceResult rr in Result_Data._resultdata)
         {
@@ -86,17 +86,17 @@ public class GameManager : MonoSingleton<GameManager>
 
     public void StartQuickRace()
     {
-        RDesc = MonoSingleton<DataController>.Instance.GetRaceDetails(0);
+        RDesc = DataController.Instance.GetRaceDetails(0);
         // LevelID 0 makes Play skip the fee deduction. The quick race's entry fee is 0 in any
         // case.
         LevelID = 0;
         rcCategory = RDesc.TruckCategories;
         EntryFee = RDesc.EntryFee;
-        TruckData._data = MonoSingleton<DataController>.Instance.Get_Data();
+        TruckData._data = DataController.Instance.Get_Data();
         type = "Avoid Crashing";
         gameType = GameCategory.Normal;
         canplay = true;
-        MonoSingleton<Message>.Instance.ShowRaceMessage(EntryFee, type);
+        Message.Instance.ShowRaceMessage(EntryFee, type);
        
 
     }
@@ -104,12 +104,12 @@ public class GameManager : MonoSingleton<GameManager>
     public void StartTheRace(int _id)
     {
 
-        RDesc = MonoSingleton<DataController>.Instance.GetRaceDetails(_id);
+        RDesc = DataController.Instance.GetRaceDetails(_id);
         LevelID = _id;
         rcCategory = RDesc.TruckCategories;
         EntryFee = RDesc.EntryFee;
         gameType = GameCategory.Normal;
-        TruckData._data = MonoSingleton<DataController>.Instance.Get_Data();
+        TruckData._data = DataController.Instance.Get_Data();
 
         switch (RDesc._RaceType)
         {
@@ -131,7 +131,7 @@ public class GameManager : MonoSingleton<GameManager>
 
         canplay = true;
 
-        MonoSingleton<Message>.Instance.ShowRaceMessage(EntryFee, type);
+        Message.Instance.ShowRaceMessage(EntryFee, type);
 
 
     }
@@ -158,7 +158,7 @@ public class GameManager : MonoSingleton<GameManager>
     public void PlayCareer()
     {
         // CareerID is one-based, as getCareerDetails expects.
-        crd = MonoSingleton<DataController>.Instance.getCareerDetails(MonoSingleton<CareerManager>.Instance.CareerID);
+        crd = DataController.Instance.getCareerDetails(CareerManager.Instance.CareerID);
         gameType = GameCategory.Career;
         EntryFee = crd.Entryfee;
         if (MonoSingleton<ShopInventory>.Instance.DeductAmount(EntryFee))
@@ -178,7 +178,7 @@ public class GameManager : MonoSingleton<GameManager>
 
     public void Setup()
     {
-        TruckData._data = MonoSingleton<DataController>.Instance.Get_Data();
+        TruckData._data = DataController.Instance.Get_Data();
         foreach (TruckInventory ti in TruckData._data)
         {
             if (ti._isselected)
@@ -196,8 +196,8 @@ public class GameManager : MonoSingleton<GameManager>
             }
         }
 
-        MonoSingleton<Message>.Instance.CloseMessageBox();
-        MonoSingleton<LoadingBar>.Instance.LoadLevel01();
+        Message.Instance.CloseMessageBox();
+        LoadingBar.Instance.LoadLevel01();
     }
 
     int GameEnds = 0;
@@ -214,13 +214,13 @@ public class GameManager : MonoSingleton<GameManager>
         IsGameEnd = false;
         CreateEnvironment();
         MainMenuCanvas.SetActive(true);
-        MonoSingleton<ShopInventory>.Instance.RefreshPointsUI();
+        ShopInventory.Instance.RefreshPointsUI();
     }
 
 
     void ShowRewardMessage()
     {
-        MonoSingleton<Message>.Instance.ShowResultMessage("Watch a Video for 500 Pts", MessageboxCase.WatchAds);
+        Message.Instance.ShowResultMessage("Watch a Video for 500 Pts", MessageboxCase.WatchAds);
     }
     /// <summary>
     /// This wipes every PlayerPrefs key, including the Updateversion marker, so the next launch

@@ -89,30 +89,30 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     void Awake()
     {
         // Set in Awake so that planeFollower can read GoalTime and GOAL from its own Start.
-        MonoSingleton<GamePlayController>.Instance = this;
+        Instance = this;
     }
 
     void Start()
     {
         timeToJumpAgain = 2;
         canJump = true;
-        MonoSingleton<SoundManager>.Instance.PlayBackGround(MonoSingleton<SoundManager>.Instance.GamePlaySound);
+        SoundManager.Instance.PlayBackGround(SoundManager.Instance.GamePlaySound);
         // The colour that SetupPlatform gives the tyre particles on Blizzard_Hills. It must be
         // parsed before the switch below calls SetupPlatform.
         ColorUtility.TryParseHtmlString("#1A647DFF", out blizzardtyreColor);
-        MonoSingleton<GUIController>.Instance.PlaneSlider.gameObject.SetActive(false);
+        GUIController.Instance.PlaneSlider.gameObject.SetActive(false);
         _turbosource.enabled = false;
         InstantiateTruck();
         Plane.SetActive(false);
         // Each mode fills GOAL, GoalTime and _raceType. The minimap and the plane slider use GOAL
         // as their maximum.
-        switch (MonoSingleton<GameManager>.Instance.gameType)
+        switch (GameManager.Instance.gameType)
         {
             case GameCategory.Normal:
-                rsc = MonoSingleton<DataController>.Instance.GetRaceDetails(MonoSingleton<GameManager>.Instance.LevelID);
+                rsc = DataController.Instance.GetRaceDetails(GameManager.Instance.LevelID);
                 GOAL = rsc._Goal;
-                MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
-                MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(true);
+                GUIController.Instance.MiniMap.maxValue = GOAL;
+                GUIController.Instance.MiniMap.gameObject.SetActive(true);
                 GoalTime = rsc._TimeGoal;
                 Debug.Log(GoalTime);
                 _raceType = rsc._RaceType;
@@ -122,7 +122,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
                 // A road trip hides the minimap. In GameOver it always counts as a success.
                 if (_rscName == RaceName.ROAD_TRIP)
                 {
-                    MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(false);
+                    GUIController.Instance.MiniMap.gameObject.SetActive(false);
                 }
 
                 Debug.Log(GOAL);
@@ -134,17 +134,17 @@ public class GamePlayController : MonoSingleton<GamePlayController>
                     // Catch races show the chasing plane, and planeFollower ends the race once its
                     // distance reaches GOAL.
                     Plane.SetActive(true);
-                    MonoSingleton<GUIController>.Instance.PlaneSlider.gameObject.SetActive(true);
-                    MonoSingleton<GUIController>.Instance.PlaneSlider.maxValue = GOAL;
+                    GUIController.Instance.PlaneSlider.gameObject.SetActive(true);
+                    GUIController.Instance.PlaneSlider.maxValue = GOAL;
                 }
                 if (_raceType == RaceCategory.Point)
                 {
-                    MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(false);
+                    GUIController.Instance.MiniMap.gameObject.SetActive(false);
                 }
                 break;
 
             case GameCategory.Career:
-                crd = MonoSingleton<DataController>.Instance.getCareerDetails(MonoSingleton<CareerManager>.Instance.CareerID);
+                crd = DataController.Instance.getCareerDetails(CareerManager.Instance.CareerID);
                 GOAL = crd.Goal;
                 // The career goal is also stored as GoalTime, which planeFollower uses as its
                 // opening speed. For Catch it is replaced by 20 below.
@@ -152,8 +152,8 @@ public class GamePlayController : MonoSingleton<GamePlayController>
                 // Career is always BIG_FINISH, so the ROAD_TRIP success rule in GameOver never
                 // applies to it.
                 _rscName = RaceName.BIG_FINISH;
-                MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(true);
-                MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
+                GUIController.Instance.MiniMap.gameObject.SetActive(true);
+                GUIController.Instance.MiniMap.maxValue = GOAL;
                 Debug.Log(GOAL);
                 _raceType = crd._RaceType;
 
@@ -162,23 +162,23 @@ public class GamePlayController : MonoSingleton<GamePlayController>
                     // Time races use a fixed 2000 as goal and minimap maximum, replacing the
                     // career goal read above.
                     GOAL = 2000;
-                    MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
+                    GUIController.Instance.MiniMap.maxValue = GOAL;
                 }
 
                 if (_raceType == RaceCategory.Point)
                 {
-                    MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(false);
+                    GUIController.Instance.MiniMap.gameObject.SetActive(false);
                 }
 
                 if (_raceType == RaceCategory.Catch)
                 {
-                    MonoSingleton<GUIController>.Instance._pointsCollected = false;
+                    GUIController.Instance._pointsCollected = false;
                     // The plane's speed for its first 5 seconds. After that planeFollower switches
                     // it to 10.
                     GoalTime = 20;
                     Plane.SetActive(true);
-                    MonoSingleton<GUIController>.Instance.PlaneSlider.gameObject.SetActive(true);
-                    MonoSingleton<GUIController>.Instance.PlaneSlider.maxValue = GOAL;
+                    GUIController.Instance.PlaneSlider.gameObject.SetActive(true);
+                    GUIController.Instance.PlaneSlider.maxValue = GOAL;
                 }
 
                 break;
@@ -187,25 +187,25 @@ public class GamePlayController : MonoSingleton<GamePlayController>
                 // Daily races have no race record, so the category comes straight from
                 // GameManager. Any category other than Point, Distance or Time leaves GOAL
                 // unchanged.
-                _raceType = MonoSingleton<GameManager>.Instance.Race_Category;
-                MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(false);
+                _raceType = GameManager.Instance.Race_Category;
+                GUIController.Instance.MiniMap.gameObject.SetActive(false);
                 switch (_raceType)
                 {
                     case RaceCategory.Point:
                         // Point and Distance dailies get a very large goal, so the race is
                         // effectively open-ended.
                         GOAL = 100000000;
-                        MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
+                        GUIController.Instance.MiniMap.maxValue = GOAL;
                         break;
                     case RaceCategory.Distance:
                         GOAL = 100000000;
-                        MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
+                        GUIController.Instance.MiniMap.maxValue = GOAL;
                         break;
                     case RaceCategory.Time:
                         GOAL = 2000;
                         GoalTime = 1;
-                        MonoSingleton<GUIController>.Instance.MiniMap.gameObject.SetActive(true);
-                        MonoSingleton<GUIController>.Instance.MiniMap.maxValue = GOAL;
+                        GUIController.Instance.MiniMap.gameObject.SetActive(true);
+                        GUIController.Instance.MiniMap.maxValue = GOAL;
                         break;
                 }
                 break;
@@ -311,11 +311,11 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     /// </summary>
     void InstantiateTruck()
     {
-        int index = MonoSingleton<TruckShop>.Instance.SelectedTruckID;
+        int index = TruckShop.Instance.SelectedTruckID;
 
 
-        Truck_data = MonoSingleton<DataController>.Instance.Truck_data;
-        Truck_data._data = MonoSingleton<DataController>.Instance.Get_Data();
+        Truck_data = DataController.Instance.Truck_data;
+        Truck_data._data = DataController.Instance.Get_Data();
         _turbosource.enabled = false;
         // If several entries are flagged as selected, the last one wins. If none is, DriveTrain
         // and Control stay 0.
@@ -355,32 +355,32 @@ public class GamePlayController : MonoSingleton<GamePlayController>
         }
         // The body prefab is chosen by SelectedTruckID, while the stats come from the entry
         // flagged as selected. Both must point to the same truck.
-        GameObject _newTruck = Instantiate(MonoSingleton<TruckShop>.Instance.TruckDummy[index].gameObject);
+        GameObject _newTruck = Instantiate(TruckShop.Instance.TruckDummy[index].gameObject);
         _newTruck.SetActive(true);
         _newTruck.transform.parent = TruckBodyContainer.transform;
         _newTruck.transform.localPosition = new Vector3(0f, 0f, 0f);
         _newTruck.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
         // spawn wheels here as well
 
-        GameObject _NewWheel = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontLeft[index].gameObject);
+        GameObject _NewWheel = Instantiate(TruckShop.Instance.WheelsFrontLeft[index].gameObject);
         _NewWheel.SetActive(true);
         _NewWheel.transform.parent = WheelsRoots[0].transform;
         _NewWheel.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel1 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsFrontRight[index].gameObject);
+        GameObject _NewWheel1 = Instantiate(TruckShop.Instance.WheelsFrontRight[index].gameObject);
         _NewWheel1.SetActive(true);
         _NewWheel1.transform.parent = WheelsRoots[1].transform;
         _NewWheel1.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel1.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel2 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackLeft[index].gameObject);
+        GameObject _NewWheel2 = Instantiate(TruckShop.Instance.WheelsBackLeft[index].gameObject);
         _NewWheel2.SetActive(true);
         _NewWheel2.transform.parent = WheelsRoots[2].transform;
         _NewWheel2.transform.localPosition = new Vector3(0f, 0f, 0f);
         _NewWheel2.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 
-        GameObject _NewWheel3 = Instantiate(MonoSingleton<TruckShop>.Instance.WheelsBackRight[index].gameObject);
+        GameObject _NewWheel3 = Instantiate(TruckShop.Instance.WheelsBackRight[index].gameObject);
         _NewWheel3.SetActive(true);
         _NewWheel3.transform.parent = WheelsRoots[3].transform;
         _NewWheel3.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -393,7 +393,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     /// </summary>
     public void GameOver()
     {
-        if (_raceType == RaceCategory.Point && MonoSingleton<GUIController>.Instance._pointsCollected)
+        if (_raceType == RaceCategory.Point && GUIController.Instance._pointsCollected)
         {
             success = true;
         }
@@ -401,7 +401,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
         {
             success = true;
         }
-        else if (MonoSingleton<GameManager>.Instance.gameType == GameCategory.Daily && _raceType != RaceCategory.Time)
+        else if (GameManager.Instance.gameType == GameCategory.Daily && _raceType != RaceCategory.Time)
         {
             success = true;
         }
@@ -412,7 +412,7 @@ public class GamePlayController : MonoSingleton<GamePlayController>
 
         // A very large mass keeps the truck from being pushed around while the result panel is
         // shown.
-        MonoSingleton<GUIController>.Instance.vehicle.GetComponent<Rigidbody>().mass = 1000000;
+        GUIController.Instance.vehicle.GetComponent<Rigidbody>().mass = 1000000;
 
         ResultPanel.SetActive(true);
 
@@ -433,32 +433,32 @@ public class GamePlayController : MonoSingleton<GamePlayController>
     {
         if (success)
         {
-            switch (MonoSingleton<GameManager>.Instance.gameType)
+            switch (GameManager.Instance.gameType)
             {
 
                 case GameCategory.Normal:
-                    MonoSingleton<ShopInventory>.Instance.AddAmount(rsc.Payout);
-                    MonoSingleton<SoundManager>.Instance.PlaySoundFx(MonoSingleton<SoundManager>.Instance._CoinCollect);
-                    MonoSingleton<DataController>.Instance.UpgradeXP();
-                    MonoSingleton<TruckShop>.Instance.CheckPlayerXP();
+                    ShopInventory.Instance.AddAmount(rsc.Payout);
+                    SoundManager.Instance.PlaySoundFx(SoundManager.Instance._CoinCollect);
+                    DataController.Instance.UpgradeXP();
+                    TruckShop.Instance.CheckPlayerXP();
                     break;
                 case GameCategory.Career:
-                    MonoSingleton<ShopInventory>.Instance.AddAmount(crd.Award);
-                    MonoSingleton<SoundManager>.Instance.PlaySoundFx(MonoSingleton<SoundManager>.Instance._CoinCollect);
-                    MonoSingleton<CareerManager>.Instance.checkMap();
+                    ShopInventory.Instance.AddAmount(crd.Award);
+                    SoundManager.Instance.PlaySoundFx(SoundManager.Instance._CoinCollect);
+                    CareerManager.Instance.checkMap();
                     break;
                 case GameCategory.Daily:
                     // Daily races pay a fixed 500.
-                    MonoSingleton<ShopInventory>.Instance.AddAmount(500);
-                    MonoSingleton<SoundManager>.Instance.PlaySoundFx(MonoSingleton<SoundManager>.Instance._CoinCollect);
+                    ShopInventory.Instance.AddAmount(500);
+                    SoundManager.Instance.PlaySoundFx(SoundManager.Instance._CoinCollect);
                     break;
             }
         }
 
         RenderSettings.skybox = SkyboxMat[0];
         UnityEngine.SceneManagement.SceneManager.UnloadSceneAsync(2);
-        MonoSingleton<GameManager>.Instance.GameEnd();
-        MonoSingleton<SoundManager>.Instance.PlayBackGround(MonoSingleton<SoundManager>.Instance.MenuSound);
+        GameManager.Instance.GameEnd();
+        SoundManager.Instance.PlayBackGround(SoundManager.Instance.MenuSound);
     }
 
     /// <summary>

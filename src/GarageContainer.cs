@@ -12,8 +12,8 @@ public class GarageContainer : MonoBehaviour
     }
     public void ShowTrucksInGarage()
     {
-        Truck_data = MonoSingleton<DataController>.Instance.Truck_data;
-        Truck_data._data = MonoSingleton<DataController>.Instance.Get_Data();
+        Truck_data = DataController.Instance.Truck_data;
+        Truck_data._data = DataController.Instance.Get_Data();
         foreach (TruckInventory t in Truck_data._data)
         {
             Debug.Log(t._TruckId);
@@ -25,8 +25,8 @@ public class GarageContainer : MonoBehaviour
     }
     public void ShowShopTrucks()
 	{
-        Truck_data = MonoSingleton<DataController>.Instance.Truck_data;
-        Truck_data._data = MonoSingleton<DataController>.Instance.Get_Data();
+        Truck_data = DataController.Instance.Truck_data;
+        Truck_data._data = DataController.Instance.Get_Data();
         foreach (GameObject t in _GarageInventory)
 		{
             t.SetActive(true);

@@ -15,8 +15,8 @@ public class GarageController : MonoBehaviour
  
     private void OnEnable()
     {
-        TruckId = MonoSingleton<TruckShop>.Instance.SelectedTruckID;
-        TruckDamper = MonoSingleton<TruckShop>.Instance.Damp;
+        TruckId = TruckShop.Instance.SelectedTruckID;
+        TruckDamper = TruckShop.Instance.Damp;
         Debug.Log(TruckId);
         Debug.Log(TruckDamper);
         DamperSlider.value = TruckDamper;
@@ -26,11 +26,11 @@ public class GarageController : MonoBehaviour
         Debug.Log(Truck[TruckId].transform.parent.transform.GetChild(0).transform.name);
 
         Debug.Log(DamperSlider.value.ToString());
-        ShiftUpSlider.value = MonoSingleton<TruckShop>.Instance.ShiftUpRpm;
-        MinRpmSlider.value = MonoSingleton<TruckShop>.Instance.MinimumRPM;
-        MaxRpmSlider.value = MonoSingleton<TruckShop>.Instance.MaxRPM;
-        FinalGearSlidre.value = MonoSingleton<TruckShop>.Instance.FinalGear;
-        ShiftDurationSlider.value = MonoSingleton<TruckShop>.Instance.Shift;
+        ShiftUpSlider.value = TruckShop.Instance.ShiftUpRpm;
+        MinRpmSlider.value = TruckShop.Instance.MinimumRPM;
+        MaxRpmSlider.value = TruckShop.Instance.MaxRPM;
+        FinalGearSlidre.value = TruckShop.Instance.FinalGear;
+        ShiftDurationSlider.value = TruckShop.Instance.Shift;
         ShiftUpValue.text=ShiftUpSlider.value.ToString("0000");
         MaxValue.text = MaxRpmSlider.value.ToString("0000");
         MinValue.text = MinRpmSlider.value.ToString("000");
@@ -71,12 +71,12 @@ public class GarageController : MonoBehaviour
     }
     public void SaveValue()
     {
-        MonoSingleton<TruckShop>.Instance.Damp = (int)DamperSlider.value;
-        MonoSingleton<TruckShop>.Instance.ShiftUpRpm = ShiftUpSlider.value;
-        MonoSingleton<TruckShop>.Instance.MinimumRPM = (int)MinRpmSlider.value;
-        MonoSingleton<TruckShop>.Instance.MaxRPM = (int)MaxRpmSlider.value;
-        MonoSingleton<TruckShop>.Instance.FinalGear = FinalGearSlidre.value;
-        MonoSingleton<TruckShop>.Instance.Shift = ShiftDurationSlider.value;
+        TruckShop.Instance.Damp = (int)DamperSlider.value;
+        TruckShop.Instance.ShiftUpRpm = ShiftUpSlider.value;
+        TruckShop.Instance.MinimumRPM = (int)MinRpmSlider.value;
+        TruckShop.Instance.MaxRPM = (int)MaxRpmSlider.value;
+        TruckShop.Instance.FinalGear = FinalGearSlidre.value;
+        TruckShop.Instance.Shift = ShiftDurationSlider.value;
     }
  
 }

@@ -13,7 +13,7 @@ public class ItemInformation : MonoBehaviour
     }
     public void OnEnable()
     {
-        MonoSingleton<ShopInventory>.Instance.GetInformation(_OpenItemInfo);    
+        ShopInventory.Instance.GetInformation(_OpenItemInfo);    
     }
  
 

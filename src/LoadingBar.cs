@@ -13,7 +13,7 @@ public class LoadingBar : MonoSingleton<LoadingBar> {
 
     void Awake()
     {
-        MonoSingleton<LoadingBar>.Instance = this;
+        Instance = this;
     }
     public void LoadLevel01()
     {

@@ -12,7 +12,7 @@ public class MenuCameraPositions : MonoSingleton<MenuCameraPositions> {
 
     void Awake()
     {
-        MonoSingleton<MenuCameraPositions>.Instance = this;
+        Instance = this;
     }
 	
 	// Update is called once per frame

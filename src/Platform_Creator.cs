@@ -17,7 +17,7 @@ public class Platform_Creator : MonoBehaviour {
         if(other.gameObject.tag == "Vehicle")
         {
             Debug.Log("CretePath");
-            MonoSingleton<TrackManager>.Instance.CreateRandomTrack(Cretor_ID);
+            TrackManager.Instance.CreateRandomTrack(Cretor_ID);
             GetComponent<BoxCollider>().enabled = false;
         }
     }

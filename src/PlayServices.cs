@@ -35,7 +35,7 @@ public class PlayServices :MonoSingleton<PlayServices>{
 
     public void Awake()
     {
-        MonoSingleton<PlayServices>.Instance = this;
+        Instance = this;
     }
 
 	public void LeaderBoard_Click(string id){

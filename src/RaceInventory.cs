@@ -14,21 +14,21 @@ public class RaceInventory : MonoSingleton<RaceInventory>
     }
     private void Awake()
     {
-        MonoSingleton<RaceInventory>.Instance = this;
+        Instance = this;
     }
     public void GetRaceType(int _race_ID)
     {
         RaceId = _race_ID;
-        RaceNametxt.text = MonoSingleton<DataController>.Instance.GetRaceDetails(RaceId).Name;
-        RaceInfotxt.text = MonoSingleton<DataController>.Instance.GetRaceDetails(RaceId).Info;
-        Payout.text = "PAYOUT: " + MonoSingleton<DataController>.Instance.GetRaceDetails(RaceId).Payout.ToString();
-        entryFee.text = "ENTRY FEE: " + MonoSingleton<DataController>.Instance.GetRaceDetails(RaceId).EntryFee.ToString();
-        _RaceCategory = MonoSingleton<DataController>.Instance.GetRaceDetails(RaceId).TruckCategories;
+        RaceNametxt.text = DataController.Instance.GetRaceDetails(RaceId).Name;
+        RaceInfotxt.text = DataController.Instance.GetRaceDetails(RaceId).Info;
+        Payout.text = "PAYOUT: " + DataController.Instance.GetRaceDetails(RaceId).Payout.ToString();
+        entryFee.text = "ENTRY FEE: " + DataController.Instance.GetRaceDetails(RaceId).EntryFee.ToString();
+        _RaceCategory = DataController.Instance.GetRaceDetails(RaceId).TruckCategories;
         RaceTypetxt.text = _RaceCategory.ToString();
     }
     public void StartRace()
 	{
         Debug.Log("starts");
-        MonoSingleton<GameManager>.Instance.StartTheRace(RaceId);
+        GameManager.Instance.StartTheRace(RaceId);
     }
 }

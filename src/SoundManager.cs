@@ -21,7 +21,7 @@ public class SoundManager : MonoSingleton<SoundManager>
     public Text BgText;
     private new void Awake()
     {
-        MonoSingleton<SoundManager>.Instance = this;
+        Instance = this;
     }
     public void Start()
     {

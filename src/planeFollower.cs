@@ -17,7 +17,7 @@ public class planeFollower : MonoBehaviour {
         transform.position = new Vector3(Player.transform.position.x, transform.position.y);
         StartSpeedTime = 5f;
         // The plane starts at GoalTime speed. After 5 seconds its speed becomes a fixed 10.
-        speed = MonoSingleton<GamePlayController>.Instance.GoalTime;
+        speed = GamePlayController.Instance.GoalTime;
 
         Debug.Log("Speed"+speed);
 	}
@@ -28,12 +28,12 @@ public class planeFollower : MonoBehaviour {
         // The x distance from where the plane stood before Start moved it, scaled by 2.4. For
         // example, 100 units gives 240, which is then compared with GOAL.
         Distance = (transform.position.x - oldpos)*2.4f; 
-        MonoSingleton<GUIController>.Instance.PlaneSlider.value = Distance;
+        GUIController.Instance.PlaneSlider.value = Distance;
 
-        if (Distance >= MonoSingleton<GamePlayController>.Instance.GOAL)
+        if (Distance >= GamePlayController.Instance.GOAL)
         {
-            MonoSingleton<GamePlayController>.Instance.GameOverReason = "Plane Reached The Goal!";
-            MonoSingleton<GamePlayController>.Instance.GameOver();
+            GamePlayController.Instance.GameOverReason = "Plane Reached The Goal!";
+            GamePlayController.Instance.GameOver();
         }
         if ((StartSpeedTime -= Time.deltaTime) <= 0)
         {
@@ -41,9 +41,9 @@ public class planeFollower : MonoBehaviour {
         }
 
         // playerReached is set while the plane's distance is not ahead of the player's distance.
-        if (Distance <= MonoSingleton<GUIController>.Instance.Distance)
+        if (Distance <= GUIController.Instance.Distance)
         {
-            MonoSingleton<GUIController>.Instance.playerReached = true;
+            GUIController.Instance.playerReached = true;
         }
 
         Debug.Log("PlaneDist"+Distance);
