@@ -19,7 +19,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 
     public AudioSource BackgroundMusic;
     public Text BgText;
-    private new void Awake()
+    private void Awake()
     {
         Instance = this;
     }

@@ -136,7 +136,7 @@ public class TruckShop : MonoSingleton<TruckShop>
         if (xp <= PlayerXp)
         {
             xp += 0.01f;
-            XPBar.GetComponent<Image>().fillAmount = xp;
+            XPBar.fillAmount = xp;
         }
         else
         {

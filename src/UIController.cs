@@ -359,7 +359,7 @@ public class UIController : MonoBehaviour
             MainMenu.transform.localPosition -= new Vector3(125, 0) * Time.deltaTime * 5;
             ThirdMenu.transform.localPosition -= new Vector3(125, 0) * Time.deltaTime * 5;
 
-            if (SecondMenu.GetComponent<RectTransform>().anchoredPosition.x <= 0)
+            if (SecondMenu.anchoredPosition.x <= 0)
             {
                 startMoveanim = false;
             }
@@ -368,7 +368,7 @@ public class UIController : MonoBehaviour
         {
             ThirdMenu.transform.localPosition -= new Vector3(125, 0) * Time.deltaTime * 5;
             SecondMenu.transform.localPosition -= new Vector3(125, 0) * Time.deltaTime * 5;
-            if (ThirdMenu.GetComponent<RectTransform>().anchoredPosition.x <= 0)
+            if (ThirdMenu.anchoredPosition.x <= 0)
             {
                 thirdMoveanim = false;
             }
@@ -381,7 +381,7 @@ public class UIController : MonoBehaviour
             SecondMenu.transform.localPosition += new Vector3(125, 0) * Time.deltaTime * 5;
 
 
-            if (newtransform.GetComponent<RectTransform>().anchoredPosition.x >= 125)
+            if (newtransform.anchoredPosition.x >= 125)
             {
                 thirdbackAnim = false;
                 for (int i = 0; i <= AllThirdContainers.Length - 1; i++)
@@ -401,7 +401,7 @@ public class UIController : MonoBehaviour
 
             // The containers and bottom bars are hidden only after the slide back finishes, so the
             // content stays visible while it moves.
-            if (newtransform.GetComponent<RectTransform>().anchoredPosition.x >= 125)
+            if (newtransform.anchoredPosition.x >= 125)
             {
                 startbackAnim = false;
                 for (int i = 0; i <= AllContainers.Length - 1; i++)
