@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class RaceInfo : MonoBehaviour {
 
-    public RaceInfo()
-    {
-    }
-
     // Use this for initialization
     void Start () {
 	

@@ -24,8 +24,8 @@ public class ResultScore : MonoBehaviour {
         GUIController.Instance.rpmNeedle.transform.parent.gameObject.SetActive(false);
         // Hides the in-race controls so no driving input reaches the truck behind the results
         // screen.
-        foreach (Button trans in _Playbuttons) {
-            trans.gameObject.SetActive(false);
+        foreach (Button button in _Playbuttons) {
+            button.gameObject.SetActive(false);
         }
         CoinsCollectedText.text = "Coins Collected: " + GUIController.Instance._ResultCoinValue;
 
